@@ -69,6 +69,7 @@ public class GameTests
         Trigger(game.Player, GameObject.Find("plat1"));
         Assert.False(Cursor.visible);
         Trigger(game.Player, light);
+        Frame(0);
         Assert.True(question.activeSelf && Cursor.visible && Cursor.lockState == CursorLockMode.None);
         Trigger(game.Player, light, "OnTriggerExit");
         Assert.False(question.activeSelf || Cursor.visible || Cursor.lockState == CursorLockMode.None);

@@ -11,7 +11,7 @@ public class LightTrigger : MonoBehaviour
         {
             Cursor.lockState = CursorLockMode.None;
         }
-        if (Input.GetMouseButtonDown(0))
+        if (Input.GetMouseButtonDown(0) && (go == null || !go.activeSelf))
         {
             Cursor.lockState = CursorLockMode.Locked;
         }
